@@ -24,7 +24,6 @@ namespace UnityEngine
         public static void Load(string scene)
         {
             objects.Clear();
-            destroyed.Clear();
             touching.Clear();
             awake.Clear();
             started.Clear();
@@ -50,7 +49,9 @@ namespace UnityEngine
             foreach (MonoBehaviour script in scripts.Where(started.Add)) Send(script, "Start");
 
             foreach (Rigidbody2D body in active.SelectMany(o => o.components).OfType<Rigidbody2D>())
+            {
                 body.transform.Translate(new Vector3(body.velocity.x, body.velocity.y, 0) * Time.deltaTime);
+            }
             List<BoxCollider2D> boxes = active.SelectMany(o => o.components).OfType<BoxCollider2D>().ToList();
             for (int i = 0; i < boxes.Count; i++)
             {
@@ -94,7 +95,9 @@ namespace UnityEngine
         static void Tell(GameObject obj, GameObject other)
         {
             foreach (MonoBehaviour script in obj.components.OfType<MonoBehaviour>().ToList())
+            {
                 Send(script, "OnCollisionEnter2D", new Collision2D { gameObject = other });
+            }
         }
 
         //messages are found by name, private or public

@@ -16,7 +16,7 @@ public class UiManager : MonoBehaviour
     public int healthstatus;
     private float timer; //a countdown for how often the score goes up
     private float delayTimer = 0.5f; //how long it takes for that countdown to end
-    private int gametimer; //i.e. what occurs during a certain time in the time in the game
+    private float gametimer; //i.e. what occurs during a certain time in the time in the game
 
     private int FinalScore;
 
@@ -55,11 +55,11 @@ public class UiManager : MonoBehaviour
         ScoreText.text = "Score: " + score; //updates the score text while your playing the game
         MissedShip.text = "Ships Left: " + mShips; //updates your text while your paying the game
 
-        // Counts frames, not seconds, and keeps counting while paused because Update still runs at
-        // time scale 0.
-        gametimer++;
+        // Counts scaled game time in steps of 1/60 s, so it stops while paused and does not run
+        // faster at a higher frame rate.
+        gametimer += Time.deltaTime * 60;
         levelSlider.value = gametimer;
-        // Past 4000 frames the level completes only while misses remain, and levelCompleted is
+        // Past 4000 steps the level completes only while misses remain, and levelCompleted is
         // called again on every later frame.
         if(gametimer > 4000)
         {

@@ -165,13 +165,14 @@ public class GameTests
     }
 
     [Fact]
-    public void TheLevelCompletesAfter4000FramesWhileShipsRemain()
+    public void TheLevelCompletesAfter4000FramesOfPlayWhileShipsRemainAndPausedFramesDoNotCount()
     {
+        Host.objects.First(o => o.name == "EnemySpawner").SetActive(false); //no ship gets past
         Level1.Run("pause");
-        Level1.Run("3990");
+        Assert.EndsWith("| Level: 0", Level1.Run("600"));
         Level1.Run("pause");
-        Assert.DoesNotContain("Level Complete", Level1.Run("10"));
-        Assert.Equal("Score: 1 | Ships Left: 10 | Health: 1 | Level: 4001 | Level Complete | Your Score: 1", Level1.Run("1"));
+        Assert.DoesNotContain("Level Complete", Level1.Run("4000"));
+        Assert.Equal("Score: 134 | Ships Left: 10 | Health: 1 | Level: 4001 | Level Complete | Your Score: 134", Level1.Run("1"));
         Assert.Equal(0, Time.timeScale);
     }
 

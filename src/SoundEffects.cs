@@ -24,13 +24,14 @@ public class SoundEffects : MonoBehaviour
     {
             // One shared source plays every effect, so overlapping sounds all use its current
             // pitch and volume.
+            Source.pitch = 1; //back to normal pitch after a health sound
             Source.PlayOneShot(Clip1); //plays ship destroy sounds
         }
 
     public void HealthSound() //sound for getting health
     {
-        // Pitch and volume are set on the shared source and never reset, so later ship-destroy
-        // sounds also play at half pitch.
+        // Pitch and volume are set on the shared source; the next ship-destroy sound sets the pitch
+        // back to 1.
         Source.pitch = .5f;
         Source.volume = 1;
         Source.PlayOneShot(Clip2);

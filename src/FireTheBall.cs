@@ -29,8 +29,7 @@ public class FireTheBall : MonoBehaviour
         //spawn a ball if the timer is less than or equal to 0 and reset the timer
         if(timer <= 0)
         {
-            Vector3 temp = new Vector3(transform.position.x,transform.position.y ,transform.position.z); //gives the balls an intiial position in which to spawn in
-            Instantiate(FireBalls, temp, transform.rotation); //spawns the ball
+            Instantiate(FireBalls, transform.position, transform.rotation); //spawns the ball at the ship's position
             // PlayOneShot lets shots overlap instead of cutting off the previous one.
             Sources.PlayOneShot(Clip);
             timer = delayTimer; //resets the timer
